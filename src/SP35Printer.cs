@@ -30,14 +30,14 @@ namespace SP35PrinterUtility
                     if (_SP35PrinterInstance == null)
                     {
                         CommonReturnCode rc = CommonReturnCode.OK;
-                        // The field is assigned before Initialize runs, so if Initialize fails and
-                        // throws, the stored object stays and later calls return it without
-                        // retrying initialization.
-                        _SP35PrinterInstance = new SP35Printer();
+                        // The field is assigned only after Initialize succeeds, so if Initialize fails
+                        // and throws, nothing is stored and the next call retries initialization.
+                        SP35Printer printer = new SP35Printer();
                         // *** Not required for this printer, but if you have constructor initialization not supported by DLL, put it here
-                        rc = _SP35PrinterInstance.Initialize();
+                        rc = printer.Initialize();
                         if (rc != CommonReturnCode.OK)
                             throw new CommonException(SP35Res.INITFAILED, rc);
+                        _SP35PrinterInstance = printer;
                     }
                 }
                 return _SP35PrinterInstance;

@@ -32,7 +32,7 @@ public class SP35PrinterTests : IDisposable
     }
 
     [Fact]
-    public void GetInstanceThrowsWithoutTheLibraryAndKeepsTheObjectUntilDestroyed()
+    public void GetInstanceThrowsWithoutTheLibraryAndRetriesOnTheNextCall()
     {
         string dll = Path.Combine(AppContext.BaseDirectory, SP35Res.MAGIPRINT64DLL);
         File.Move(dll, dll + ".hidden");
@@ -41,12 +41,12 @@ public class SP35PrinterTests : IDisposable
             CommonException ce = Assert.Throws<CommonException>(() => SP35Printer.GetInstance);
             Assert.Equal(SP35Res.INITFAILED, ce.Message);
             Assert.Equal(CommonReturnCode.ERROR_DLL_NOT_FOUND, ce.returnCode);
-            Assert.NotNull(SP35Printer.GetInstance);
-            Assert.Equal(CommonReturnCode.OK, SP35Printer.DestroyInstance());
+            Assert.Throws<CommonException>(() => SP35Printer.GetInstance);
         }
         finally
         {
             File.Move(dll + ".hidden", dll);
         }
+        Assert.NotNull(SP35Printer.GetInstance);
     }
 }
